@@ -892,5 +892,275 @@ namespace HouseGuard_VIEW
    ext_data2[6] = b;
    ext_cmd2 = true;
   }
+  private void buttonKONT18_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST18.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(5),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT19_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST19.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(6),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT20_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST20.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(7),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT21_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST21.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(8),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT22_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST22.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(9),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT23_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST23.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(10),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT24_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST24.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(11),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT25_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST25.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(12),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT26_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST26.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(13),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT27_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST27.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(14),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT28_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST28.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(15),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT29_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST29.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(16),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT30_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST30.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(17),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT31_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST31.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(18),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
+  private void buttonKONT32_Click(object sender, EventArgs e)
+  {
+   byte b = 0;
+   int num = (int)numericUpDownKONST32.Value;
+   ext_data2 = new byte[]
+   {
+    6, 
+    Convert.ToByte(123),
+    Convert.ToByte(19),
+    (byte)num, 
+    0, 
+    117, 
+    b
+   };
+   b = CalcCRC(ext_data2, 6);
+   ext_data2[6] = b;
+   ext_cmd2 = true;
+  }
  }
 }

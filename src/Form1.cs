@@ -2,11 +2,171 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO.Ports;
+using System.IO;
+using System.Net.Sockets;
+using System.Globalization;
 
 namespace HouseGuard_VIEW
 {
     public partial class Form1 : Form
     {
+        const string VERZ = "1.0";
+
+        byte[] HGbuffer = new byte[362];
+        int NB = 0;
+        string RecordLineIN = "";
+        string RecordLineOUT = "";
+        byte[] ext_data1, ext_data2;
+        bool ext_cmd1 = false, ext_cmd2 = false;
+        byte[] VS = new byte[8];
+        byte[] VSP = new byte[8];
+        byte[] VST_CR = new byte[32];
+        byte[] jedIMP = new byte[5];
+        int HG_ver = 0, OT_STAV = 0, OT_PRENOS = 0, servis = 0;
+        int STAT_C1, STAT_C2, STAT_C3, STAT_C4;
+        int ST_C1, ST_C2, ST_C3, ST_C4, ST_cidla = 0;
+        int ST_START_ROK, ST_AKTUAL_ROK, MESIAC, ROK, ZOB_MESIAC;
+        int akt_sat_rok = 0, akt_sat_den = 0;
+
+        // V1..V3 index 0..12 after scaling, V4 its raw byte up to 100; 2 is never shown.
+        string[] VY = new string[101];
+        string[] nazvy = new string[32];
+        int[] nazvy_por = new int[32];
+        string[] MESIACE = { "", "január", "február", "marec", "apríl", "máj", "jún", "júl", "august", "september", "október", "november", "december" };
+
+        // TCP link to the controller: address from args[0], default localhost:5000.
+        string hg_host = "localhost";
+        int hg_port = 5000;
+        TcpClient hg_klient;
+        NetworkStream hg_linka;
+
+        public Form1(string[] args)
+        {
+            InitializeComponent();
+            for (int i = 0; i < 101; i++) VY[i] = "";
+            VY[0] = "OFF"; VY[1] = "ON";
+            for (int i = 3; i < 13; i++) VY[i] = ((i - 2) * 10) + " %";
+            for (int i = 0; i < 32; i++) { nazvy[i] = "T" + (i + 1); nazvy_por[i] = i; }
+            if (args.Length > 0)
+            {
+                int dv = args[0].LastIndexOf(':');
+                hg_host = dv < 0 ? args[0] : args[0].Substring(0, dv);
+                if (dv >= 0) hg_port = int.Parse(args[0].Substring(dv + 1));
+            }
+            if (args.Length > 1 && args[1] == "servis") servis = 1;
+            MESIAC = DateTime.Now.Month;
+            ROK = DateTime.Now.Year;
+            ZOB_MESIAC = MESIAC;
+            ST_AKTUAL_ROK = ROK;
+            labelVIEW.Text = "House Guard VIEW V" + VERZ;
+        }
+
+        /// <summary>
+        /// Low byte of the sum of the first len bytes; the last byte of every frame.
+        /// </summary>
+        byte CalcCRC(byte[] data, int len)
+        {
+            int sum = 0;
+            for (int i = 0; i < len; i++) sum += data[i];
+            return (byte)sum;
+        }
+
+        /// <summary>
+        /// Reads len bytes from adr: typ 1 is the controller's memory, typ 0 the live block.
+        /// </summary>
+        byte[] ReadM(int adr, int len, int typ)
+        {
+            byte[] b = { 7, (byte)(adr >> 8), (byte)adr, (byte)(len >> 8), (byte)len, (byte)typ, 116, 0 };
+            b[7] = CalcCRC(b, 7);
+            hg_linka.Write(b, 0, b.Length);
+            byte[] odp = new byte[len + 1];
+            int n = 0;
+            while (n < odp.Length)
+            {
+                int r = hg_linka.Read(odp, n, odp.Length - n);
+                if (r < 1) throw new IOException("krátka odpoveď");
+                n += r;
+            }
+            if (CalcCRC(odp, len) != odp[len]) throw new IOException("chybné CRC");
+            Array.Resize(ref odp, len);
+            return odp;
+        }
+
+        byte ReadB(int adr, int typ)
+        {
+            return ReadM(adr, 1, typ)[0];
+        }
+
+        void WriteM(int adr, byte value, int typ)
+        {
+            byte[] b = { 6, (byte)(adr >> 8), (byte)adr, value, (byte)typ, 117, 0 };
+            b[6] = CalcCRC(b, 6);
+            hg_linka.Write(b, 0, b.Length);
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            try
+            {
+                if (hg_klient == null)
+                {
+                    hg_klient = new TcpClient();
+                    hg_klient.ReceiveTimeout = 3000;
+                    hg_klient.Connect(hg_host, hg_port);
+                    hg_linka = hg_klient.GetStream();
+                    labelVIEW.Text = "House Guard VIEW V" + VERZ;
+                    HGbuffer = ReadM(0, 35, 1);
+                    Array.Copy(HGbuffer, VST_CR, 32);
+                    HG_ver = HGbuffer[32];
+                    OT_STAV = HGbuffer[33];
+                    ST_START_ROK = HGbuffer[34];
+                    ReadMAX_MIN_Info();
+                    ST_C1 = STAT_C1; ST_C2 = STAT_C2; ST_C3 = STAT_C3; ST_C4 = STAT_C4;
+                    ReadEKV_color();
+                    ReadEKV_Time();
+                    konf_ekv_read();
+                    konfig_read_konst();
+                    buttonSTAT_ROK_Reload();
+                    buttonDAY_Reload_month();
+                }
+                if (ext_cmd1) { hg_linka.Write(ext_data1, 0, ext_data1.Length); ext_cmd1 = false; }
+                if (ext_cmd2) { hg_linka.Write(ext_data2, 0, ext_data2.Length); ext_cmd2 = false; }
+
+                HGbuffer = ReadM(0, 362, 0);
+                NB = 0;
+                RecordLineIN = "";
+                RecordLineOUT = "";
+                ReadIN();
+                ReadOUT();
+                ReadEKV();
+                ReadMAX_MIN();
+                ReadSCAN_T_U();
+                ReadCASOVACE();
+                ReadOT();
+                ReadIMP();
+                ReadENER();
+                File.AppendAllText("HG_" + DateTime.Now.ToString("yyyy_MM_dd") + ".csv",
+                    DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture) + RecordLineIN + RecordLineOUT + Environment.NewLine);
+
+                if (akt_sat_rok == 1)
+                {
+                    for (int m = 1; m < 13; m++) ReadENERGIA(m, ST_AKTUAL_ROK);
+                    akt_sat_rok = 0;
+                }
+                if (akt_sat_den == 1)
+                {
+                    for (int d = 1; d < 32; d++) view_day_temp(d, ZOB_MESIAC);
+                    akt_sat_den = 0;
+                }
+            }
+            catch (Exception ex) when (ex is IOException || ex is SocketException)
+            {
+                if (hg_klient != null) hg_klient.Close();
+                hg_klient = null;
+                labelVIEW.Text = "Spojenie: " + ex.Message;
+            }
+        }
+
         #region Methods - MAX MIN Info
         private void ReadMAX_MIN_Info()
         {
