@@ -111,7 +111,7 @@ namespace HouseGuard_VIEW
             if (I < -60)
                 labelEKV2_ZM.Text = "Mix. teplota : Skrat";
             if (I > -61 && I < 191)
-                labelEKV2_ZM.Text = "Mix teplota : " + I + " °C";
+                labelEKV2_ZM.Text = "Mix. teplota : " + I + " °C";
 
             I = (short)(HGbuffer[NB++] * 256 + HGbuffer[NB++]);
             if (I > 190)

@@ -112,7 +112,7 @@ namespace HouseGuard_VIEW
                 // 02. UK
                 labelOT_OV_UK.Text = "Požadovaná teplota UK :       " + OT_HOD((sbyte)HGbuffer[NB++]) + " °C";
                 // 03. mod
-                labelOT_OV_MOD.Text = "Modulacia :                            " + OT_HOD((sbyte)HGbuffer[NB++]) + " %";
+                labelOT_OV_MOD.Text = "Modulácia :                            " + OT_HOD((sbyte)HGbuffer[NB++]) + " %";
                 // 04. ter_izby_poz
                 labelOT_OV_NAST_IZB.Text = "Pož. tep. pre izbu :                  " + OT_HOD((sbyte)HGbuffer[NB++]) + " °C";
                 // 05. ter_izby_akt
@@ -273,7 +273,7 @@ namespace HouseGuard_VIEW
                 // 27. T1 (pridane do OT4)
                 labelOT_KO_KOLEKTOR.Text = "Teplota kolektorov :                     " + OT_HOD((sbyte)HGbuffer[NB++]) + " °C";
                 // 28. T_VST_PLYN (pridane do OT4)
-                labelOT_KO_PLYNY.Text = "Teplota výstupných plynov :        " + OT_HOD((sbyte)HGbuffer[NB++] * 256 + (sbyte)HGbuffer[NB++]) + " °C";
+                labelOT_KO_PLYNY.Text = "Teplota výstupných plynov :        " + OT_HOD((sbyte)HGbuffer[NB++] * 256 + HGbuffer[NB++]) + " °C";
                 // 29. EKV zlomovy bod krivky
                 labelOT_KO_EKV.Text = "Pomer EKV krivky :                  " + Convert.ToString((float)(HGbuffer[NB++] * 256 + HGbuffer[NB++]) / 256);
                 // 30. do OT4 pridane
@@ -453,8 +453,8 @@ namespace HouseGuard_VIEW
                 *p++ = HGbuffer[NB++];
                 *p++ = HGbuffer[NB++];
                 *p = HGbuffer[NB++];
-                if (jed < 2) { labelIMP_E5.Text = "04. " + s[jed] + "1 : " + ((decimal)i1 / 100000) + " " + sjed[jed]; }
-                if ((jed > 1) && (jed < 5)) { labelIMP_E5.Text = "04. " + s[jed] + "1 : " + ((decimal)i1 / 1000) + " " + sjed[jed]; }
+                if (jed < 2) { labelIMP_E5.Text = "05. " + s[jed] + "1 : " + ((decimal)i1 / 100000) + " " + sjed[jed]; }
+                if ((jed > 1) && (jed < 5)) { labelIMP_E5.Text = "05. " + s[jed] + "1 : " + ((decimal)i1 / 1000) + " " + sjed[jed]; }
                 p -= 3;
 
                 jed = HGbuffer[NB++];
@@ -464,8 +464,8 @@ namespace HouseGuard_VIEW
                 *p++ = HGbuffer[NB++];
                 *p++ = HGbuffer[NB++];
                 *p = HGbuffer[NB++];
-                if (jed < 2) { labelIMP_E6.Text = "04. " + s[jed] + "1 : " + ((decimal)i1 / 100000) + " " + sjed[jed]; }
-                if ((jed > 1) && (jed < 5)) { labelIMP_E6.Text = "04. " + s[jed] + "1 : " + ((decimal)i1 / 1000) + " " + sjed[jed]; }
+                if (jed < 2) { labelIMP_E6.Text = "06. " + s[jed] + "1 : " + ((decimal)i1 / 100000) + " " + sjed[jed]; }
+                if ((jed > 1) && (jed < 5)) { labelIMP_E6.Text = "06. " + s[jed] + "1 : " + ((decimal)i1 / 1000) + " " + sjed[jed]; }
                 p -= 3;
 
                 jed = HGbuffer[NB++];
@@ -475,8 +475,8 @@ namespace HouseGuard_VIEW
                 *p++ = HGbuffer[NB++];
                 *p++ = HGbuffer[NB++];
                 *p = HGbuffer[NB++];
-                if (jed < 2) { labelIMP_E7.Text = "04. " + s[jed] + "1 : " + ((decimal)i1 / 100000) + " " + sjed[jed]; }
-                if ((jed > 1) && (jed < 5)) { labelIMP_E7.Text = "04. " + s[jed] + "1 : " + ((decimal)i1 / 1000) + " " + sjed[jed]; }
+                if (jed < 2) { labelIMP_E7.Text = "07. " + s[jed] + "1 : " + ((decimal)i1 / 100000) + " " + sjed[jed]; }
+                if ((jed > 1) && (jed < 5)) { labelIMP_E7.Text = "07. " + s[jed] + "1 : " + ((decimal)i1 / 1000) + " " + sjed[jed]; }
                 p -= 3;
 
                 jed = HGbuffer[NB++];
@@ -486,8 +486,8 @@ namespace HouseGuard_VIEW
                 *p++ = HGbuffer[NB++];
                 *p++ = HGbuffer[NB++];
                 *p = HGbuffer[NB++];
-                if (jed < 2) { labelIMP_E8.Text = "04. " + s[jed] + "1 : " + ((decimal)i1 / 100000) + " " + sjed[jed]; }
-                if ((jed > 1) && (jed < 5)) { labelIMP_E8.Text = "04. " + s[jed] + "1 : " + ((decimal)i1 / 1000) + " " + sjed[jed]; }
+                if (jed < 2) { labelIMP_E8.Text = "08. " + s[jed] + "1 : " + ((decimal)i1 / 100000) + " " + sjed[jed]; }
+                if ((jed > 1) && (jed < 5)) { labelIMP_E8.Text = "08. " + s[jed] + "1 : " + ((decimal)i1 / 1000) + " " + sjed[jed]; }
             }
         }
 

@@ -470,7 +470,7 @@ namespace HouseGuard_VIEW
             string s = number.ToString();
             if (number < 10 && number > -1) { s = "  " + s; }
             if (number < 100 && number > 9) { s = " " + s; }
-            if (number < 0 && number > -9) { s = " " + s; }
+            if (number < 0 && number > -10) { s = " " + s; }
             return s;
         }
         /// <summary>

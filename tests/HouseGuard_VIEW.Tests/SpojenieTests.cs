@@ -47,7 +47,7 @@ namespace HouseGuard_VIEW.Tests
             using (var p = new Pomoc())
             {
                 p.Tik();
-                string[] vstupy = { "01.T1  -5 °C", "02.T2 420 °C", "03.T3  60 Lux", "04.T4 1,5 bar", "05.T5  21 °C", "06.T6 Napätie",
+                string[] vstupy = { "01.T1  -9 °C", "02.T2 420 °C", "03.T3  60 Lux", "04.T4 1,5 bar", "05.T5  21 °C", "06.T6 Napätie",
                     "07.T7 Rozopnutý", "08.T8  55 %", "09.T9 230,5 V", "10.T10 12,3 A", "11.T11 Skrat", "12.T12 --X--", "13.T13  22 °C", "" };
                 for (int i = 0; i < vstupy.Length; i++) Assert.Equal(vstupy[i], p.T("labelVstup" + (i + 1).ToString("00")));
                 Assert.Equal("Výstup V1 : OFF", p.T("labelV1"));
@@ -70,6 +70,7 @@ namespace HouseGuard_VIEW.Tests
                 Assert.Equal("1: Ext. teplota : -5 °C", p.T("labelEKV1_EXT"));
                 Assert.Equal("Mix. teplota : ----X----", p.T("labelEKV1_ZM"));
                 Assert.Equal("2: Ext. teplota : Skrat", p.T("labelEKV2_EXT"));
+                Assert.Equal("Mix. teplota : 38 °C", p.T("labelEKV2_ZM"));
                 Assert.Equal("MAX: 2 °C", p.T("labelSTA1_MAX"));
                 Assert.Equal("o 14:30 hod.", p.T("labelSTA1_MAX_T"));
                 Assert.Equal("MIN: -8 °C", p.T("labelSTA1_MIN"));
@@ -86,6 +87,9 @@ namespace HouseGuard_VIEW.Tests
                 Assert.Equal("01. p = 12.5 l/min = 0.75 m3/hod", p.T("label_prietok1"));
                 Assert.Equal("Stav energie 1  : 12.34567 GJ", p.T("labelKAL1_EN"));
                 Assert.Equal("01. E1 : 12.34567 GJ", p.T("labelIMP_E1"));
+                Assert.Equal("05. E1 : 1.5  kWh", p.T("labelIMP_E5"));
+                Assert.EndsWith(" 150 °C", p.T("labelOT_KO_PLYNY"));
+                Assert.StartsWith("Modulácia :", p.T("labelOT_OV_MOD"));
             }
         }
 
@@ -98,7 +102,7 @@ namespace HouseGuard_VIEW.Tests
                 p.Tik();
                 string[] pole = File.ReadAllLines(subor).Last().Split(',');
                 Assert.Equal(DateTime.Now.ToString("dd.MM.yyyy"), pole[0].Substring(0, 10));
-                Assert.Equal(new[] { "-5", "420", "60", "1.5", "21", "1", "0", "55", "230.5", "12.3", "S", "X", "22", "n" }, pole.Skip(1).Take(14));
+                Assert.Equal(new[] { "-9", "420", "60", "1.5", "21", "1", "0", "55", "230.5", "12.3", "S", "X", "22", "n" }, pole.Skip(1).Take(14));
                 Assert.Equal(Enumerable.Repeat("0", 18), pole.Skip(15).Take(18));
                 Assert.Equal(new[] { "0", "1", "6", "12", "160", "1", "0", "0", "0", "0", "0", "128", "0", "73", "45", "-6", "0", "0", "0" }, pole.Skip(33));
             }
