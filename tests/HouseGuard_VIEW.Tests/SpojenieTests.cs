@@ -117,11 +117,11 @@ namespace HouseGuard_VIEW.Tests
             volny.Stop();
             using (Form1 okno = Pomoc.NoveOkno(port))
             {
-                typeof(Form1).GetMethod("timer1_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(okno, new object[] { null, EventArgs.Empty });
+                Pomoc.Tik(okno);
                 Assert.StartsWith("Spojenie: ", Pomoc.Pole<Label>(okno, "labelVIEW").Text);
                 var radic = new Controller(Pomoc.Obraz);
                 radic.Start(port);
-                typeof(Form1).GetMethod("timer1_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(okno, new object[] { null, EventArgs.Empty });
+                Pomoc.Tik(okno);
                 Assert.Equal("House Guard VIEW V1.0", Pomoc.Pole<Label>(okno, "labelVIEW").Text);
                 Assert.Equal("Výstup V2 : ON", Pomoc.Pole<Label>(okno, "labelV2").Text);
                 radic.Stop();
@@ -150,7 +150,7 @@ namespace HouseGuard_VIEW.Tests
                     }
                 });
                 odpoved.Start();
-                typeof(Form1).GetMethod("timer1_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(okno, new object[] { null, EventArgs.Empty });
+                Pomoc.Tik(okno);
                 Assert.True(odpoved.Join(5000));
                 Assert.StartsWith("Spojenie: ", Pomoc.Pole<Label>(okno, "labelVIEW").Text);
                 Assert.Null(Pomoc.Pole<TcpClient>(okno, "hg_klient"));
