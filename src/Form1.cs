@@ -145,8 +145,9 @@ namespace HouseGuard_VIEW
                 ReadOT();
                 ReadIMP();
                 ReadENER();
-                File.AppendAllText("HG_" + DateTime.Now.ToString("yyyy_MM_dd") + ".csv",
-                    DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture) + RecordLineIN + RecordLineOUT + Environment.NewLine);
+                DateTime teraz = DateTime.Now;
+                File.AppendAllText("HG_" + teraz.ToString("yyyy_MM_dd") + ".csv",
+                    teraz.ToString("dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture) + RecordLineIN + RecordLineOUT + Environment.NewLine);
 
                 if (akt_sat_rok == 1)
                 {
