@@ -111,10 +111,10 @@ namespace HouseGuard_VIEW.Stubs
             return b;
         }
 
-        static byte Sum(byte[] b, int from, int len)
+        static byte Sum(byte[] b, int len)
         {
             int s = 0;
-            for (int i = from; i < from + len; i++) s += b[i];
+            for (int i = 0; i < len; i++) s += b[i];
             return (byte)s;
         }
 
@@ -122,7 +122,7 @@ namespace HouseGuard_VIEW.Stubs
         public byte[] Execute(byte[] b)
         {
             int n = b[0];
-            if (n < 2 || Sum(b, 0, n) != b[n]) return null;
+            if (n < 2 || Sum(b, n) != b[n]) return null;
             lock (Memory)
             {
                 switch (b[n - 1])
@@ -134,7 +134,7 @@ namespace HouseGuard_VIEW.Stubs
                             if (src == Live) Array.Copy(Memory, 31720, Live, 196, 100);
                             byte[] reply = new byte[len + 1];
                             Array.Copy(src, adr, reply, 0, len);
-                            reply[len] = Sum(reply, 0, len);
+                            reply[len] = Sum(reply, len);
                             return reply;
                         }
                     case 117:
