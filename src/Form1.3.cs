@@ -261,7 +261,7 @@ namespace HouseGuard_VIEW
                     if ((b1 & 0b00000010) > 0) { s1 += " RESET "; }
                     if ((b1 & 0b00000100) > 0) { s1 += " Pln. UK vodou "; }
                 }
-                labelOT_OV_RST_PLN.Text = s1;
+                labelOT_KO_RST_PLN.Text = s1;
                 // 23. error - velkost chybovej pamate
                 labelOT_KO_ERR_SIZE.Text = "Veľkosť chybovej pamäte :         " + OT_HOD(HGbuffer[NB++]);
                 // 24. error - adresa v chybovej pamati

@@ -321,6 +321,7 @@ namespace HouseGuard_VIEW
             this.labelOT_KO_TUV = new System.Windows.Forms.Label();
             this.labelOT_KO_MAX_UK = new System.Windows.Forms.Label();
             this.labelOT_KO_KALEND = new System.Windows.Forms.Label();
+            this.labelOT_KO_RST_PLN = new System.Windows.Forms.Label();
             this.labelOT_KO_ERR_SIZE = new System.Windows.Forms.Label();
             this.labelOT_KO_ERR_ADR = new System.Windows.Forms.Label();
             this.labelOT_KO_ERR_KOD = new System.Windows.Forms.Label();
@@ -1499,6 +1500,7 @@ namespace HouseGuard_VIEW
             this.flowLayoutPanelOT4.Controls.Add(this.labelOT_KO_TUV);
             this.flowLayoutPanelOT4.Controls.Add(this.labelOT_KO_MAX_UK);
             this.flowLayoutPanelOT4.Controls.Add(this.labelOT_KO_KALEND);
+            this.flowLayoutPanelOT4.Controls.Add(this.labelOT_KO_RST_PLN);
             this.flowLayoutPanelOT4.Controls.Add(this.labelOT_KO_ERR_SIZE);
             this.flowLayoutPanelOT4.Controls.Add(this.labelOT_KO_ERR_ADR);
             this.flowLayoutPanelOT4.Controls.Add(this.labelOT_KO_ERR_KOD);
@@ -1536,6 +1538,7 @@ namespace HouseGuard_VIEW
             this.labelOT_KO_TUV.AutoSize = true;
             this.labelOT_KO_MAX_UK.AutoSize = true;
             this.labelOT_KO_KALEND.AutoSize = true;
+            this.labelOT_KO_RST_PLN.AutoSize = true;
             this.labelOT_KO_ERR_SIZE.AutoSize = true;
             this.labelOT_KO_ERR_ADR.AutoSize = true;
             this.labelOT_KO_ERR_KOD.AutoSize = true;
@@ -2898,6 +2901,7 @@ namespace HouseGuard_VIEW
         private System.Windows.Forms.Label labelOT_KO_TUV;
         private System.Windows.Forms.Label labelOT_KO_MAX_UK;
         private System.Windows.Forms.Label labelOT_KO_KALEND;
+        private System.Windows.Forms.Label labelOT_KO_RST_PLN;
         private System.Windows.Forms.Label labelOT_KO_ERR_SIZE;
         private System.Windows.Forms.Label labelOT_KO_ERR_ADR;
         private System.Windows.Forms.Label labelOT_KO_ERR_KOD;

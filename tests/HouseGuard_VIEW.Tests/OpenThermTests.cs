@@ -14,8 +14,12 @@ namespace HouseGuard_VIEW.Tests
         {
             using (var p = new Pomoc())
             {
+                p.Radic.Memory[31745] = 2;
+                p.Radic.Memory[31773] = 0x84;
                 p.Tik();
                 Assert.Equal("Status : TUV  UK  EKV ", p.T("labelOT_HG_STATUS"));
+                Assert.Equal("Reset , plnenie vodou :  RESET ", p.T("labelOT_OV_RST_PLN"));
+                Assert.Equal("Reset , plnenie vodou :  Pln. UK vodou ", p.T("labelOT_KO_RST_PLN"));
                 Assert.EndsWith(" 55 °C", p.T("labelOT_HG_UK"));
                 Assert.EndsWith(" 1.5", p.T("labelOT_HG_EKV"));
                 Assert.EndsWith(" 145", p.T("labelOT_HG_SET"));
