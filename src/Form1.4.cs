@@ -54,7 +54,7 @@ namespace HouseGuard_VIEW
                     s += " Skrat";
                     RecordLineIN += ",S";
                 }
-                if (UDAJ > 851)
+                if (UDAJ > 849)
                 {
                     s += " --X--";
                     RecordLineIN += ",X";
@@ -73,7 +73,7 @@ namespace HouseGuard_VIEW
                     s += " Skrat";
                     RecordLineIN += ",S";
                 }
-                if (UDAJ > 100)
+                if (UDAJ > 99)
                 {
                     s += " --X--";
                     RecordLineIN += ",X";
@@ -94,7 +94,7 @@ namespace HouseGuard_VIEW
                     s += " Skrat";
                     RecordLineIN += ",S";
                 }
-                if (UDAJ > 201)
+                if (UDAJ > 200)
                 {
                     s += " --X--";
                     RecordLineIN += ",X";
@@ -113,7 +113,7 @@ namespace HouseGuard_VIEW
                     s += " Skrat";
                     RecordLineIN += ",S";
                 }
-                if (UDAJ > 190)
+                if (UDAJ > 154)
                 {
                     s += " --X--";
                     RecordLineIN += ",X";
@@ -157,12 +157,12 @@ namespace HouseGuard_VIEW
                     s += " " + ITS_A(UDAJ) + " %";
                     RecordLineIN += "," + UDAJ;
                 }
-                if (UDAJ < -1)
+                if (UDAJ < 0)
                 {
                     s += " Skrat";
                     RecordLineIN += ",S";
                 }
-                if (UDAJ > 101)
+                if (UDAJ > 100)
                 {
                     s += " --X--";
                     RecordLineIN += ",X";

@@ -105,6 +105,12 @@ namespace HouseGuard_VIEW.Tests
                 Assert.Equal(new[] { "-9", "420", "60", "1.5", "21", "1", "0", "55", "230.5", "12.3", "S", "X", "22", "n" }, pole.Skip(1).Take(14));
                 Assert.Equal(Enumerable.Repeat("0", 18), pole.Skip(15).Take(18));
                 Assert.Equal(new[] { "0", "1", "6", "12", "160", "1", "0", "0", "0", "0", "0", "128", "0", "73", "45", "-6", "0", "0", "0" }, pole.Skip(33));
+                p.Radic.Live[14] = 170;
+                p.Tik();
+                string[] nove = File.ReadAllLines(subor).Last().Split(',');
+                Assert.Equal(pole.Length, nove.Length);
+                Assert.Equal("X", nove[5]);
+                Assert.Equal("05.T5 --X--", p.T("labelVstup05"));
             }
         }
 
