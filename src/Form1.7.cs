@@ -59,10 +59,10 @@ namespace HouseGuard_VIEW
             konf_max_temp2 = (int)HGbuffer[12];
             konf_max_hour2 = (int)HGbuffer[13];            
          
-            if (konf_day_min1 > 255) konf_day_min1 = konf_day_min1 - 256;  
-            if (konf_max_hour1 > 255) konf_max_hour1 = konf_max_hour1 - 256; 
-            if (konf_min_hour2 > 255) konf_min_hour2 = konf_min_hour2 - 256; 
-            if (konf_max_hour2 > 255) konf_max_hour2 = konf_max_hour2 - 256;
+            if (konf_day_min1 > 127) konf_day_min1 = konf_day_min1 - 256;  
+            if (konf_max_hour1 > 127) konf_max_hour1 = konf_max_hour1 - 256; 
+            if (konf_min_hour2 > 127) konf_min_hour2 = konf_min_hour2 - 256; 
+            if (konf_max_hour2 > 127) konf_max_hour2 = konf_max_hour2 - 256;
             // The dash placeholders carry the unit, so an empty slot still shows it.
             txt_temp_max1 = txt_temp_min1 = "--- : ---    ---- " + txtMin;
             txt_temp_max2 = txt_temp_min2 = "--- : ---    ---- " + txtMax;
@@ -391,9 +391,10 @@ namespace HouseGuard_VIEW
             // nastavenie bodu 2            
             numericUpDownEKV02.Minimum = (sbyte)HGbuffer[1];
             numericUpDownEKV02.Maximum = (sbyte)HGbuffer[6];
-            // Points 2-5 have no such clamp. NumericUpDown.Value throws
-            // ArgumentOutOfRangeException when the device value lies outside Minimum..Maximum.
-            numericUpDownEKV02.Value = (sbyte)ReadB(0xB6, 1);
+            // Points 2-5 get the same clamp against the limits just set.
+            zn = (sbyte)ReadB(0xB6, 1);
+            if (zn < numericUpDownEKV02.Minimum || zn > numericUpDownEKV02.Maximum) zn = (sbyte)numericUpDownEKV02.Minimum;
+            numericUpDownEKV02.Value = zn;
             labelEKV_MN02.Text = "( " + ITS_K((int)numericUpDownEKV02.Maximum) + " , " + ITS_K((int)numericUpDownEKV02.Minimum) + " )";
             if (HGbuffer[16] != 1)
             {
@@ -404,7 +405,9 @@ namespace HouseGuard_VIEW
             // nastavenie bodu 3
             numericUpDownEKV03.Minimum = (sbyte)HGbuffer[2];
             numericUpDownEKV03.Maximum = (sbyte)HGbuffer[7];
-            numericUpDownEKV03.Value = (sbyte)ReadB(0xDE, 1);
+            zn = (sbyte)ReadB(0xDE, 1);
+            if (zn < numericUpDownEKV03.Minimum || zn > numericUpDownEKV03.Maximum) zn = (sbyte)numericUpDownEKV03.Minimum;
+            numericUpDownEKV03.Value = zn;
             labelEKV_MN03.Text = "( " + ITS_K((int)numericUpDownEKV03.Maximum) + " , " + ITS_K((int)numericUpDownEKV03.Minimum) + " )";
             if (HGbuffer[17] != 1)
             {
@@ -415,7 +418,9 @@ namespace HouseGuard_VIEW
             // nastavenie bodu 4
             numericUpDownEKV04.Minimum = (sbyte)HGbuffer[3];
             numericUpDownEKV04.Maximum = (sbyte)HGbuffer[8];
-            numericUpDownEKV04.Value = (sbyte)ReadB(0x16D1, 1);
+            zn = (sbyte)ReadB(0x16D1, 1);
+            if (zn < numericUpDownEKV04.Minimum || zn > numericUpDownEKV04.Maximum) zn = (sbyte)numericUpDownEKV04.Minimum;
+            numericUpDownEKV04.Value = zn;
             labelEKV_MN04.Text = "( " + ITS_K((int)numericUpDownEKV04.Maximum) + " , " + ITS_K((int)numericUpDownEKV04.Minimum) + " )";
             if (HGbuffer[18] != 1)
             {
@@ -425,7 +430,9 @@ namespace HouseGuard_VIEW
             //nastavenie bodu 5
             numericUpDownEKV05.Minimum = (sbyte)HGbuffer[4];
             numericUpDownEKV05.Maximum = (sbyte)HGbuffer[9];
-            numericUpDownEKV05.Value = (sbyte)ReadB(0x1FFC, 1);
+            zn = (sbyte)ReadB(0x1FFC, 1);
+            if (zn < numericUpDownEKV05.Minimum || zn > numericUpDownEKV05.Maximum) zn = (sbyte)numericUpDownEKV05.Minimum;
+            numericUpDownEKV05.Value = zn;
             labelEKV_MN05.Text = "( " + ITS_K((int)numericUpDownEKV05.Maximum) + " , " + ITS_K((int)numericUpDownEKV05.Minimum) + " )";
             if (HGbuffer[19] != 1)
             {

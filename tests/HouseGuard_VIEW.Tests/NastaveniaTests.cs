@@ -11,7 +11,9 @@ namespace HouseGuard_VIEW.Tests
         {
             using (var p = new Pomoc())
             {
+                p.Radic.Memory[182] = 100;
                 p.Tik();
+                Assert.Equal(-10m, ((NumericUpDown)p.C("numericUpDownEKV02")).Value);
                 ((NumericUpDown)p.C("numericUpDownEKV01")).Value = -7;
                 p.Volaj("buttonEKV01_Click");
                 Assert.Equal(new byte[] { 3, 0, 114, 117 }, p.Pole<byte[]>("ext_data1"));

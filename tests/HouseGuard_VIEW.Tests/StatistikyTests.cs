@@ -66,7 +66,8 @@ namespace HouseGuard_VIEW.Tests
         [Fact]
         public void DayStatisticsShowMonth()
         {
-            using (var p = new Pomoc(Den(601, Mesiac, "1 14 5 22 6 30 3 0 15 10 61 4 20 41") + Den(601, 1, "1 9 0 7 2 0 1 0 9 0 8 2 0 2")))
+            using (var p = new Pomoc(Den(601, Mesiac, "1 14 5 22 6 30 3 0 15 10 61 4 20 41")
+                + Den(629, Mesiac, "3 14 5 -5 6 30 -12 0 15 10 -61 4 20 -20") + Den(601, 1, "1 9 0 7 2 0 1 0 9 0 8 2 0 2")))
             {
                 p.Tik();
                 Assert.Equal("V roku : " + Rok, p.T("labelSTAT_DAY_YEAR"));
@@ -75,6 +76,8 @@ namespace HouseGuard_VIEW.Tests
                 Assert.Equal(new[] { "14:05     22 °C", "06:30     03 °C", "15:10     61 °C", "04:20     41 °C" },
                     new[] { "MAX1", "MIN1", "MAX2", "MIN2" }.Select(s => p.T("labelDAY1_" + s)));
                 Assert.Equal("--- : ---    ----  °C", p.T("labelDAY2_MAX1"));
+                Assert.Equal(new[] { "14:05     -5 °C", "06:30     -12 °C", "--- : ---    ----  °C", "04:20     -20 °C" },
+                    new[] { "MAX1", "MIN1", "MAX2", "MIN2" }.Select(s => p.T("labelDAY3_" + s)));
                 for (int i = 0; i < Mesiac; i++) p.Volaj("buttonSTAT_DAY_PREVIEW_Click");
                 Assert.Equal("Dňové maximá a minima z mesiaca december", p.T("labelDAY_STAT_NAPIS"));
                 p.Volaj("buttonSTAT_DAY_NEXT_Click");
