@@ -335,7 +335,7 @@ namespace HouseGuard_VIEW
         /// </summary>
         private void ReadENERGIA(int MESIAC, int ROK)
         {
-            string[] JEDN = new string[4];
+            string[] JEDN = new string[6];
             // From here on ROK is a two-digit offset from 2000, matching ST_START_ROK.
             ROK = ROK - 2000;
 
@@ -348,11 +348,13 @@ namespace HouseGuard_VIEW
             // 65 pixels is the minimum bar width; the scaled energy is added on top of it.
             int SIRKA = 65;
             JEDN[0] = " GJ";
-            JEDN[1] = " kWh";
-            JEDN[2] = " m3";
-            // jedIMP entries must be 0 to 3 to index JEDN. Index 3 shows the number without a
-            // unit.
-            JEDN[3] = "";
+            JEDN[1] = " GJ";
+            JEDN[2] = " kWh";
+            // The same units, in the same order, as ReadENER gives jedIMP (0 to 5). Index 5 shows
+            // the number without a unit.
+            JEDN[3] = " m3";
+            JEDN[4] = " m3";
+            JEDN[5] = "";
 
             if (MESIAC == 1)
             {

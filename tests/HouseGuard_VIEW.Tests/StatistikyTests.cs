@@ -23,15 +23,16 @@ namespace HouseGuard_VIEW.Tests
         {
             using (var p = new Pomoc(Energia(Rok, 1, 0, 250f) + Energia(Rok, 1, 1, 12.5f) + Energia(Rok, 12, 2, 1000f)))
             {
+                p.Radic.Live[347] = 4;
                 p.Tik();
                 Assert.Equal("Energie kalorimetrov v roku " + Rok, p.T("labelSTAT_ROK"));
                 Assert.Equal("250 GJ", p.T("textBox_jan1"));
                 Assert.Equal(65 + 207, p.C("textBox_jan1").Size.Width);
-                Assert.Equal("12.5 m3", p.T("textBox_jan2"));
+                Assert.Equal("12.5 kWh", p.T("textBox_jan2"));
                 Assert.Equal(65 + 51, p.C("textBox_jan2").Size.Width);
-                Assert.Equal("0 GJ", p.T("textBox_jan3"));
+                Assert.Equal("0 m3", p.T("textBox_jan3"));
                 Assert.Equal(65, p.C("textBox_jan3").Size.Width);
-                Assert.Equal("1000 GJ", p.T("textBox_dec3"));
+                Assert.Equal("1000 m3", p.T("textBox_dec3"));
                 Assert.Equal(65 + 415, p.C("textBox_dec3").Size.Width);
                 Array.Copy(BitConverter.GetBytes(100f), 0, p.Radic.Memory, 5851 + 144, 4);
                 p.Volaj("buttonSTAT_Reload_Click");
