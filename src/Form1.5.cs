@@ -206,18 +206,18 @@ namespace HouseGuard_VIEW
             // Builds the set-clock frame from the PC's local time.
             byte hod, min, sec, den, mes, rok_hi, rok_lo, day_o_w;
             byte pp, mask = 0;
-            // DateTime.Now is read separately for each field, so a tick between reads can mix two
-            // instants, for example at midnight.
-            day_o_w = (byte)DateTime.Now.DayOfWeek;
-            den = (byte)DateTime.Now.Day;
-            int mony = (byte)DateTime.Now.Month;
+            // DateTime.Now is read once, so every field comes from the same instant.
+            DateTime teraz = DateTime.Now;
+            day_o_w = (byte)teraz.DayOfWeek;
+            den = (byte)teraz.Day;
+            int mony = (byte)teraz.Month;
             mes = (byte)mony;
             // The year is sent high byte then low byte. For example, 2024 gives 7 and 232.
-            rok_hi = (byte)(DateTime.Now.Year / 256);
-            rok_lo = (byte)(DateTime.Now.Year % 256);
-            hod = (byte)DateTime.Now.Hour;
-            min = (byte)DateTime.Now.Minute;
-            sec = (byte)DateTime.Now.Second;
+            rok_hi = (byte)(teraz.Year / 256);
+            rok_lo = (byte)(teraz.Year % 256);
+            hod = (byte)teraz.Hour;
+            min = (byte)teraz.Minute;
+            sec = (byte)teraz.Second;
             // .NET numbers Sunday as 0. This shifts the week so Monday is 0 and Sunday is 6.
             if (day_o_w > 0) day_o_w--; else day_o_w = 6;
             // Byte 0 holds the length minus one (11 for this 12-byte frame). The last slot is

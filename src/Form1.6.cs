@@ -685,6 +685,7 @@ namespace HouseGuard_VIEW
             float ENERG2 = 0.0f;
             float ENERG3 = 0.0f;
 
+            System.Random random = new System.Random();
             // Only year 2011 is filled. Each meter's value is cumulative, growing month by month.
             for (int ROK = 2011; ROK < 2012; ROK++)
             {
@@ -698,7 +699,6 @@ namespace HouseGuard_VIEW
                     //100 rokov x 12 mesiacov x 3 zdroje energie po 4 byte
                     ADR = (5851 + ((MESIAC - 1) * 12) + ((ROK1 - ST_START_ROK) * 144));
 
-                    System.Random random = new System.Random();
                     // Casting to byte keeps only the low 8 bits (0 to 255), so each monthly step
                     // adds 0 to about 7.87.
                     ENERG1 = ENERG1 + (float)((byte)random.Next() / 32.4);
