@@ -194,7 +194,7 @@ namespace HouseGuard_VIEW
         }
         #endregion 
 
-        #region Read-Method-88
+        #region Read - EKV color
         /// <summary>
         /// Each of the five circuits has its own config block and colour. Circuits are applied in
         /// order 1 to 5, so when two circuits share an input or output, the later circuit's colour
@@ -472,7 +472,7 @@ namespace HouseGuard_VIEW
         }
         #endregion 
 
-        #region Read-Method-89
+        #region Read - EKV time
         /// <summary>
         /// A nonzero mode byte (463..467, one per circuit) shows "PID". A zero shows the circuit's
         /// own stored seconds value instead.
@@ -677,7 +677,7 @@ namespace HouseGuard_VIEW
         }
         #endregion 
 
-        #region COM - Input - 53
+        #region COM - Input
         private void ReadIN()
         {
             // This reads from the shared cursor NB, which the caller must set to the start of the
@@ -709,7 +709,7 @@ namespace HouseGuard_VIEW
         }
         #endregion 
 
-        #region COM - Output 64
+        #region COM - Output
         private void ReadOUT()
         {
             // This continues from NB where the preceding block ended. It consumes 4 + 16 + 2 bytes

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace HouseGuard_VIEW.Tests
 {
-    /// <summary>Build issue: start-up reads, the live poll, the record line and a lost link.</summary>
+    /// <summary>Link: start-up reads, the live poll, the record line and a lost link.</summary>
     public class SpojenieTests
     {
         [Fact]
