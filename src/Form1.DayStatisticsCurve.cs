@@ -15,10 +15,10 @@ namespace HouseGuard_VIEW
         {
             // prikaz na precitanie dat
             int sb = 0;
-            int vst_mon_day,konf_min_temp1, konf_day_hour1,konf_day_min1,konf_min_min1,konf_max_temp1,konf_max_hour1,konf_max_min1,konf_max_min2;
-            int konf_min_temp2,konf_min_hour2,konf_min_min2,konf_max_temp2,konf_max_hour2;
+            int vst_mon_day,MAX1_HOD, MAX1_MIN,MAX1_T,MIN1_HOD,MIN1_MIN,MIN1_T,vst_mon_day2,MAX2_HOD;
+            int MAX2_MIN,MAX2_T,MIN2_HOD,MIN2_MIN,MIN2_T;
             string txt_temp_min1, txt_temp_min2, txt_temp_max1, txt_temp_max2;
-           string txtMin = " °C"; string txtMax = " °C";
+           string jednotka1 = " °C"; string jednotka2 = " °C";
             // vyber databazy z ktorej budeme citat
             if (ST_cidla == 0)
             {
@@ -26,55 +26,55 @@ namespace HouseGuard_VIEW
                 // so short months still keep room for day 31. Example: day 31 of month 12 starts
                 // at 30*14 + 11*434 + 601 = 5795.
                 sb = (den - 1) * 14 + (mesiac - 1) * 434 + 601;
-                // Code 7 switches the unit of that sensor's rows from " °C" to " %". txtMin serves
-                // the first sensor's rows and txtMax the second sensor's rows.
-                if (VST_CR[STAT_C1] == 7) txtMin = " %";
-                if (VST_CR[STAT_C2] == 7) txtMax = " %";
+                // Code 7 switches the unit of that sensor's rows from " °C" to " %". jednotka1
+                // serves the first sensor's rows and jednotka2 the second sensor's rows.
+                if (VST_CR[STAT_C1] == 7) jednotka1 = " %";
+                if (VST_CR[STAT_C2] == 7) jednotka2 = " %";
             }
             else
             {
                 // The second sensor pair uses the same layout. Its last record (day 31, month 12)
                 // spans 30884 to 30897, just below the text slots that start at 30900.
                 sb = (den - 1) * 14 + (mesiac - 1) * 434 + 25690;
-                if (VST_CR[STAT_C3] == 7) txtMin = " %";
-                if (VST_CR[STAT_C4] == 7) txtMax = " %";
+                if (VST_CR[STAT_C3] == 7) jednotka1 = " %";
+                if (VST_CR[STAT_C4] == 7) jednotka2 = " %";
             }
             // Reads one whole 14-byte day record.
             HGbuffer = ReadM((int)sb, 14, 1);
 
             vst_mon_day = (int)HGbuffer[0]; //aktualni datum
             if (vst_mon_day > 131 ) vst_mon_day = 0;
-            konf_min_temp1 = (int)HGbuffer[1];
-            konf_day_hour1 = (int)HGbuffer[2];
-            konf_day_min1 = (int)HGbuffer[3];
-            konf_min_min1 = (int)HGbuffer[4];
-            konf_max_temp1 = (int)HGbuffer[5];
-            konf_max_hour1 = (int)HGbuffer[6];
-            konf_max_min1 = (int)HGbuffer[7]; //neplatny datum
-            if (konf_max_min1 > 131 ) konf_max_min1 = 1;  
-            konf_max_min2 = (int)HGbuffer[8];
-            konf_min_temp2 = (int)HGbuffer[9];
-            konf_min_hour2 = (int)HGbuffer[10];
-            konf_min_min2 = (int)HGbuffer[11];
-            konf_max_temp2 = (int)HGbuffer[12];
-            konf_max_hour2 = (int)HGbuffer[13];            
+            MAX1_HOD = (int)HGbuffer[1];
+            MAX1_MIN = (int)HGbuffer[2];
+            MAX1_T = (int)HGbuffer[3];
+            MIN1_HOD = (int)HGbuffer[4];
+            MIN1_MIN = (int)HGbuffer[5];
+            MIN1_T = (int)HGbuffer[6];
+            vst_mon_day2 = (int)HGbuffer[7]; //neplatny datum
+            if (vst_mon_day2 > 131 ) vst_mon_day2 = 1;  
+            MAX2_HOD = (int)HGbuffer[8];
+            MAX2_MIN = (int)HGbuffer[9];
+            MAX2_T = (int)HGbuffer[10];
+            MIN2_HOD = (int)HGbuffer[11];
+            MIN2_MIN = (int)HGbuffer[12];
+            MIN2_T = (int)HGbuffer[13];            
          
-            if (konf_day_min1 > 127) konf_day_min1 = konf_day_min1 - 256;  
-            if (konf_max_hour1 > 127) konf_max_hour1 = konf_max_hour1 - 256; 
-            if (konf_min_hour2 > 127) konf_min_hour2 = konf_min_hour2 - 256; 
-            if (konf_max_hour2 > 127) konf_max_hour2 = konf_max_hour2 - 256;
+            if (MAX1_T > 127) MAX1_T = MAX1_T - 256;  
+            if (MIN1_T > 127) MIN1_T = MIN1_T - 256; 
+            if (MAX2_T > 127) MAX2_T = MAX2_T - 256; 
+            if (MIN2_T > 127) MIN2_T = MIN2_T - 256;
             // The dash placeholders carry the unit, so an empty slot still shows it.
-            txt_temp_max1 = txt_temp_min1 = "--- : ---    ---- " + txtMin;
-            txt_temp_max2 = txt_temp_min2 = "--- : ---    ---- " + txtMax;
+            txt_temp_max1 = txt_temp_min1 = "--- : ---    ---- " + jednotka1;
+            txt_temp_max2 = txt_temp_min2 = "--- : ---    ---- " + jednotka2;
        
-            // By position, not by the variable names, each record holds hour, minute and value for
-            // four slots: bytes 1-3 are the first sensor's max, 4-6 its min, 8-10 the second
-            // sensor's max and 11-13 its min. A slot is shown only when its hour is below 24 and,
-            // for max slots, its value is above -60. Otherwise the dash text stays.
-            if (konf_min_temp1 < 24 && konf_day_min1 > -60 )   txt_temp_max1 = ITS(konf_min_temp1) + ":" + ITS(konf_day_hour1) + "     " + ITS(konf_day_min1) + txtMin;
-            if (konf_min_min1 < 24 && konf_max_hour1 < 256  )  txt_temp_min1 = ITS(konf_min_min1) + ":" + ITS(konf_max_temp1) + "     " + ITS(konf_max_hour1) + txtMin;
-            if (konf_max_min2 < 24 && konf_min_hour2 > -60 )   txt_temp_max2 = ITS(konf_max_min2) + ":" + ITS(konf_min_temp2) + "     " + ITS(konf_min_hour2) + txtMax;
-            if (konf_min_min2 < 24 && konf_max_hour2 < 256  )  txt_temp_min2 = ITS(konf_min_min2) + ":" + ITS(konf_max_temp2) + "     " + ITS(konf_max_hour2) + txtMax;
+            // Each record holds hour, minute and value for four slots: bytes 1-3 are the first
+            // sensor's max, 4-6 its min, 8-10 the second sensor's max and 11-13 its min. A slot is
+            // shown only when its hour is below 24 and, for max slots, its value is above -60.
+            // Otherwise the dash text stays.
+            if (MAX1_HOD < 24 && MAX1_T > -60 )   txt_temp_max1 = ITS(MAX1_HOD) + ":" + ITS(MAX1_MIN) + "     " + ITS(MAX1_T) + jednotka1;
+            if (MIN1_HOD < 24 && MIN1_T < 256  )  txt_temp_min1 = ITS(MIN1_HOD) + ":" + ITS(MIN1_MIN) + "     " + ITS(MIN1_T) + jednotka1;
+            if (MAX2_HOD < 24 && MAX2_T > -60 )   txt_temp_max2 = ITS(MAX2_HOD) + ":" + ITS(MAX2_MIN) + "     " + ITS(MAX2_T) + jednotka2;
+            if (MIN2_HOD < 24 && MIN2_T < 256  )  txt_temp_min2 = ITS(MIN2_HOD) + ":" + ITS(MIN2_MIN) + "     " + ITS(MIN2_T) + jednotka2;
             // vystup
             if (den == 1 )
             {
