@@ -565,33 +565,33 @@ namespace HouseGuard_VIEW
             labelOT_SL_HB.Text = "High Byte :      " + H;
             labelOT_SL_LB.Text = "Low Byte  :      " + L;
             // The two data bytes joined with the high byte first. H = 1 and L = 128 give 384.
-            ushort PCB = (ushort)(H * 256 + L);
+            ushort val16 = (ushort)(H * 256 + L);
             labelOT_SL_BIT.Text = "HB , LB bin : " + IntToBINString(H) + " , " + IntToBINString(L);
             // Shows the same 16 bits three ways: unsigned, signed two's complement, and signed
             // fixed point with 8 fraction bits.
-            txt = "u16 = " + PCB + " , s16 = " + (short)PCB + " , f8,8 = ";
+            txt = "u16 = " + val16 + " , s16 = " + (short)val16 + " , f8,8 = ";
             // If the high byte's top bit is clear, the value is positive: 384 / 256 = 1.5. If it
             // is set, the magnitude is 65536 minus the value: 0xFF80 = 65408 gives 128 / 256,
             // shown as "-0.5". Convert.ToString on a float uses the current culture's decimal
             // separator.
-            if(H < 128) { txt += Convert.ToString((float)PCB / (float)256); }
-            else { txt += "-" + Convert.ToString((float)(65536 - PCB) / (float)256); }
+            if(H < 128) { txt += Convert.ToString((float)val16 / 256); }
+            else { txt += "-" + Convert.ToString((float)(65536 - val16) / 256); }
             labelOT_SL_16B.Text = txt;
             // The message type selected in the combo box goes into bits 4 to 6 of the top byte,
             // the same position that was masked out of the received MSG above.
-            byte MMSG = (byte)comboBoxOT_HG_MA_MSG.SelectedIndex;
-            MMSG <<= 4;
+            byte MY_MSG = (byte)comboBoxOT_HG_MA_MSG.SelectedIndex;
+            MY_MSG <<= 4;
             // Each shift makes room for the next byte, so the value ends up as message byte, ID,
             // H, L from most to least significant. For example, index 4, ID 0, H 1 and L 128 give
             // 0x40000180.
-            int dpv = (int)MMSG;
-            dpv <<= 8;
-            dpv |= ID;
-            dpv <<= 8;
-            dpv |= H;
-            dpv <<= 8;
-            dpv |= L;
-            labelOT_SL_PARITA.Text = "Parita :             " + OTParita(dpv);            
+            int DATA = MY_MSG;
+            DATA <<= 8;
+            DATA |= ID;
+            DATA <<= 8;
+            DATA |= H;
+            DATA <<= 8;
+            DATA |= L;
+            labelOT_SL_PARITA.Text = "Parita :             " + OTParita(DATA);            
         }
     }
 }
