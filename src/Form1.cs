@@ -682,28 +682,28 @@ namespace HouseGuard_VIEW
         {
             // This reads from the shared cursor NB, which the caller must set to the start of the
             // input block in HGbuffer.
-            int MyCount = 0;
-            int Count = 0;
+            int CV = 0;
+            int Config = 0;
             int PinBasic = 0;
             int PinActPas = 0;
-            short TIM = 0;
-            for (MyCount = 0; MyCount < 32; MyCount++)
+            short UDAJ = 0;
+            for (CV = 0; CV < 32; CV++)
             {
                 // Each of the 32 inputs takes three bytes from HGbuffer starting at NB: a config
                 // byte and a big-endian 16-bit value. NB advances even for inputs that are
                 // skipped, so the cursor stays aligned for later readers.
-                Count = HGbuffer[NB++];
+                Config = HGbuffer[NB++];
                 // The low 5 bits select one of 32 pins (0..31). Bits 5 and 6 (mask 96) are kept in
                 // place, unshifted, as the active/passive flags.
-                PinBasic = Count & 0x1F; // pin
-                PinActPas = Count & 96; // 96 = 0b01100000;
+                PinBasic = Config & 0x1F; // pin
+                PinActPas = Config & 96; // 96 = 0b01100000;
                 // The C# operands are evaluated left to right, so the high byte is read before the
                 // low byte. Example: bytes 0x01, 0x2C give 300. A result above 32767 wraps
                 // negative in the short cast.
-                TIM = (short)(((HGbuffer[NB++]) * 256) + (HGbuffer[NB++]));
+                UDAJ = (short)(((HGbuffer[NB++]) * 256) + (HGbuffer[NB++]));
                 // Inputs whose VST_CR entry is 13 or more are not displayed. They still write an
                 // "n" placeholder so the record keeps one field per input.
-                if (VST_CR[MyCount] < 13) ViewIN(MyCount, PinActPas, PinBasic, TIM);
+                if (VST_CR[CV] < 13) ViewIN(CV, PinActPas, PinBasic, UDAJ);
                 else RecordLineIN += (",n");
             }
         }
