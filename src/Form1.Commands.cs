@@ -118,7 +118,7 @@ namespace HouseGuard_VIEW
             // Byte 0 holds the frame length minus one (11 for this 12-byte frame). Bytes 5 to 8
             // carry type, ID and data in the same order that SpecOTViewMA uses for parity. The
             // last slot is filled by CalcCRC below.
-            ext_data1 = new byte[12] { 11, Convert.ToByte(123), Convert.ToByte(245), 5, 1, MY_MSG, ID, HB, LB, 0, 118, mask };
+            ext_data1 = new byte[12] { 11, 123, 245, 5, 1, MY_MSG, ID, HB, LB, 0, 118, mask };
             // The check value covers the first 11 bytes only, so it must be computed after every
             // other byte is final and stored in the last slot.
             pp = CalcCRC(ext_data1, 11); ext_data1[11] = pp;
@@ -151,7 +151,7 @@ namespace HouseGuard_VIEW
             // Length byte 12 for a 13-byte frame. The EKV value is split high byte then low byte.
             // For example, 300 gives 1 and 44, because the decimal quotient is truncated by the
             // byte cast.
-            ext_data1 = new byte[13] { 12, Convert.ToByte(123), Convert.ToByte(237), 6,
+            ext_data1 = new byte[13] { 12, 123, 237, 6,
                     (byte)numericUpDownOT_HG_TUV.Value, (byte)numericUpDownOT_HG_MAX_UK.Value, (byte)numericUpDownOT_HG_RST_PLN.Value,
                     (byte)(numericUpDownOT_HG_EKV.Value / 256), (byte)(numericUpDownOT_HG_EKV.Value % 256), MY_MSG, 0, 118, mask };
             // The check covers the first 12 bytes and is written into the final slot.
@@ -159,7 +159,7 @@ namespace HouseGuard_VIEW
             ext_cmd1 = true;
 
             // Length byte 10 for an 11-byte frame, checked over its first 10 bytes.
-            ext_data2 = new byte[11] { 10, Convert.ToByte(123), Convert.ToByte(232), 4,
+            ext_data2 = new byte[11] { 10, 123, 232, 4,
                     (byte)numericUpDownOT_HG_STATUS.Value, (byte)numericUpDownOT_HG_UK.Value, (byte)numericUpDownOT_HG_MOD.Value,
                     (byte)numericUpDownOT_HG_NAST_IZB.Value, 0, 118, mask };
             pp = CalcCRC(ext_data2, 10); ext_data2[10] = pp;
@@ -210,8 +210,7 @@ namespace HouseGuard_VIEW
             DateTime teraz = DateTime.Now;
             day_o_w = (byte)teraz.DayOfWeek;
             den = (byte)teraz.Day;
-            int mony = (byte)teraz.Month;
-            mes = (byte)mony;
+            mes = (byte)teraz.Month;
             // The year is sent high byte then low byte. For example, 2024 gives 7 and 232.
             rok_hi = (byte)(teraz.Year / 256);
             rok_lo = (byte)(teraz.Year % 256);

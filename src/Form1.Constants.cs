@@ -250,103 +250,103 @@ namespace HouseGuard_VIEW
    }
    // Bytes 32-63 of the first block are the minima for constants 1-32, in the same order as the
    // flags. Each one comes from a single byte, so every minimum lies in 0..255.
-   int ertek = (int)HGbuffer[32];
-   numericUpDownKONST01.Minimum = (decimal)ertek;
+   int ertek = HGbuffer[32];
+   numericUpDownKONST01.Minimum = ertek;
    // Writes only the first half of the range label, "( <min> , ". The maximum and closing bracket
    // are appended once the second block has been read.
    labelKONST_MA_MI01.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[33];
-   numericUpDownKONST02.Minimum = (decimal)ertek;
+   ertek = HGbuffer[33];
+   numericUpDownKONST02.Minimum = ertek;
    labelKONST_MA_MI02.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[34];
-   numericUpDownKONST03.Minimum = (decimal)ertek;
+   ertek = HGbuffer[34];
+   numericUpDownKONST03.Minimum = ertek;
    labelKONST_MA_MI03.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[35];
-   numericUpDownKONST04.Minimum = (decimal)ertek;
+   ertek = HGbuffer[35];
+   numericUpDownKONST04.Minimum = ertek;
    labelKONST_MA_MI04.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[36];
-   numericUpDownKONST05.Minimum = (decimal)ertek;
+   ertek = HGbuffer[36];
+   numericUpDownKONST05.Minimum = ertek;
    labelKONST_MA_MI05.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[37];
-   numericUpDownKONST06.Minimum = (decimal)ertek;
+   ertek = HGbuffer[37];
+   numericUpDownKONST06.Minimum = ertek;
    labelKONST_MA_MI06.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[38];
-   numericUpDownKONST07.Minimum = (decimal)ertek;
+   ertek = HGbuffer[38];
+   numericUpDownKONST07.Minimum = ertek;
    labelKONST_MA_MI07.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[39];
-   numericUpDownKONST08.Minimum = (decimal)ertek;
+   ertek = HGbuffer[39];
+   numericUpDownKONST08.Minimum = ertek;
    labelKONST_MA_MI08.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[40];
-   numericUpDownKONST09.Minimum = (decimal)ertek;
+   ertek = HGbuffer[40];
+   numericUpDownKONST09.Minimum = ertek;
    labelKONST_MA_MI09.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[41];
-   numericUpDownKONST10.Minimum = (decimal)ertek;
+   ertek = HGbuffer[41];
+   numericUpDownKONST10.Minimum = ertek;
    labelKONST_MA_MI10.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[42];
-   numericUpDownKONST11.Minimum = (decimal)ertek;
+   ertek = HGbuffer[42];
+   numericUpDownKONST11.Minimum = ertek;
    labelKONST_MA_MI11.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[43];
-   numericUpDownKONST12.Minimum = (decimal)ertek;
+   ertek = HGbuffer[43];
+   numericUpDownKONST12.Minimum = ertek;
    labelKONST_MA_MI12.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[44];
-   numericUpDownKONST13.Minimum = (decimal)ertek;
+   ertek = HGbuffer[44];
+   numericUpDownKONST13.Minimum = ertek;
    labelKONST_MA_MI13.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[45];
-   numericUpDownKONST14.Minimum = (decimal)ertek;
+   ertek = HGbuffer[45];
+   numericUpDownKONST14.Minimum = ertek;
    labelKONST_MA_MI14.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[46];
-   numericUpDownKONST15.Minimum = (decimal)ertek;
+   ertek = HGbuffer[46];
+   numericUpDownKONST15.Minimum = ertek;
    labelKONST_MA_MI15.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[47];
-   numericUpDownKONST16.Minimum = (decimal)ertek;
+   ertek = HGbuffer[47];
+   numericUpDownKONST16.Minimum = ertek;
    labelKONST_MA_MI16.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[48];
-   numericUpDownKONST17.Minimum = (decimal)ertek;
+   ertek = HGbuffer[48];
+   numericUpDownKONST17.Minimum = ertek;
    labelKONST_MA_MI17.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[49];
-   numericUpDownKONST18.Minimum = (decimal)ertek;
+   ertek = HGbuffer[49];
+   numericUpDownKONST18.Minimum = ertek;
    labelKONST_MA_MI18.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[50];
-   numericUpDownKONST19.Minimum = (decimal)ertek;
+   ertek = HGbuffer[50];
+   numericUpDownKONST19.Minimum = ertek;
    labelKONST_MA_MI19.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[51];
-   numericUpDownKONST20.Minimum = (decimal)ertek;
+   ertek = HGbuffer[51];
+   numericUpDownKONST20.Minimum = ertek;
    labelKONST_MA_MI20.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[52];
-   numericUpDownKONST21.Minimum = (decimal)ertek;
+   ertek = HGbuffer[52];
+   numericUpDownKONST21.Minimum = ertek;
    labelKONST_MA_MI21.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[53];
-   numericUpDownKONST22.Minimum = (decimal)ertek;
+   ertek = HGbuffer[53];
+   numericUpDownKONST22.Minimum = ertek;
    labelKONST_MA_MI22.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[54];
-   numericUpDownKONST23.Minimum = (decimal)ertek;
+   ertek = HGbuffer[54];
+   numericUpDownKONST23.Minimum = ertek;
    labelKONST_MA_MI23.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[55];
-   numericUpDownKONST24.Minimum = (decimal)ertek;
+   ertek = HGbuffer[55];
+   numericUpDownKONST24.Minimum = ertek;
    labelKONST_MA_MI24.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[56];
-   numericUpDownKONST25.Minimum = (decimal)ertek;
+   ertek = HGbuffer[56];
+   numericUpDownKONST25.Minimum = ertek;
    labelKONST_MA_MI25.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[57];
-   numericUpDownKONST26.Minimum = (decimal)ertek;
+   ertek = HGbuffer[57];
+   numericUpDownKONST26.Minimum = ertek;
    labelKONST_MA_MI26.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[58];
-   numericUpDownKONST27.Minimum = (decimal)ertek;
+   ertek = HGbuffer[58];
+   numericUpDownKONST27.Minimum = ertek;
    labelKONST_MA_MI27.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[59];
-   numericUpDownKONST28.Minimum = (decimal)ertek;
+   ertek = HGbuffer[59];
+   numericUpDownKONST28.Minimum = ertek;
    labelKONST_MA_MI28.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[60];
-   numericUpDownKONST29.Minimum = (decimal)ertek;
+   ertek = HGbuffer[60];
+   numericUpDownKONST29.Minimum = ertek;
    labelKONST_MA_MI29.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[61];
-   numericUpDownKONST30.Minimum = (decimal)ertek;
+   ertek = HGbuffer[61];
+   numericUpDownKONST30.Minimum = ertek;
    labelKONST_MA_MI30.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[62];
-   numericUpDownKONST31.Minimum = (decimal)ertek;
+   ertek = HGbuffer[62];
+   numericUpDownKONST31.Minimum = ertek;
    labelKONST_MA_MI31.Text = "( " + ITS_K(ertek) + " , ";
-   ertek = (int)HGbuffer[63];
-   numericUpDownKONST32.Minimum = (decimal)ertek;
+   ertek = HGbuffer[63];
+   numericUpDownKONST32.Minimum = ertek;
    labelKONST_MA_MI32.Text = "( " + ITS_K(ertek) + " , ";
    // Replaces HGbuffer with the second block, so anything from the first block that is still
    // needed must already be used by this point. Bytes 0-31 hold the current values and bytes 32-63
@@ -355,169 +355,137 @@ namespace HouseGuard_VIEW
    // Each value is assigned after that slot's Minimum but before its Maximum. NumericUpDown throws
    // ArgumentOutOfRangeException when Value falls outside the current Minimum..Maximum. So a
    // stored value must not exceed the Maximum the spinner had before this method ran.
-   ertek = (int)HGbuffer[0];
-   numericUpDownKONST01.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[1];
-   numericUpDownKONST02.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[2];
-   numericUpDownKONST03.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[3];
-   numericUpDownKONST04.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[4];
-   numericUpDownKONST05.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[5];
-   numericUpDownKONST06.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[6];
-   numericUpDownKONST07.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[7];
-   numericUpDownKONST08.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[8];
-   numericUpDownKONST09.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[9];
-   numericUpDownKONST10.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[10];
-   numericUpDownKONST11.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[11];
-   numericUpDownKONST12.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[12];
-   numericUpDownKONST13.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[13];
-   numericUpDownKONST14.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[14];
-   numericUpDownKONST15.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[15];
-   numericUpDownKONST16.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[16];
-   numericUpDownKONST17.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[17];
-   numericUpDownKONST18.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[18];
-   numericUpDownKONST19.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[19];
-   numericUpDownKONST20.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[20];
-   numericUpDownKONST21.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[21];
-   numericUpDownKONST22.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[22];
-   numericUpDownKONST23.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[23];
-   numericUpDownKONST24.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[24];
-   numericUpDownKONST25.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[25];
-   numericUpDownKONST26.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[26];
-   numericUpDownKONST27.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[27];
-   numericUpDownKONST28.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[28];
-   numericUpDownKONST29.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[29];
-   numericUpDownKONST30.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[30];
-   numericUpDownKONST31.Value = (decimal)ertek;
-   ertek = (int)HGbuffer[31];
-   numericUpDownKONST32.Value = (decimal)ertek;
+   numericUpDownKONST01.Value = HGbuffer[0];
+   numericUpDownKONST02.Value = HGbuffer[1];
+   numericUpDownKONST03.Value = HGbuffer[2];
+   numericUpDownKONST04.Value = HGbuffer[3];
+   numericUpDownKONST05.Value = HGbuffer[4];
+   numericUpDownKONST06.Value = HGbuffer[5];
+   numericUpDownKONST07.Value = HGbuffer[6];
+   numericUpDownKONST08.Value = HGbuffer[7];
+   numericUpDownKONST09.Value = HGbuffer[8];
+   numericUpDownKONST10.Value = HGbuffer[9];
+   numericUpDownKONST11.Value = HGbuffer[10];
+   numericUpDownKONST12.Value = HGbuffer[11];
+   numericUpDownKONST13.Value = HGbuffer[12];
+   numericUpDownKONST14.Value = HGbuffer[13];
+   numericUpDownKONST15.Value = HGbuffer[14];
+   numericUpDownKONST16.Value = HGbuffer[15];
+   numericUpDownKONST17.Value = HGbuffer[16];
+   numericUpDownKONST18.Value = HGbuffer[17];
+   numericUpDownKONST19.Value = HGbuffer[18];
+   numericUpDownKONST20.Value = HGbuffer[19];
+   numericUpDownKONST21.Value = HGbuffer[20];
+   numericUpDownKONST22.Value = HGbuffer[21];
+   numericUpDownKONST23.Value = HGbuffer[22];
+   numericUpDownKONST24.Value = HGbuffer[23];
+   numericUpDownKONST25.Value = HGbuffer[24];
+   numericUpDownKONST26.Value = HGbuffer[25];
+   numericUpDownKONST27.Value = HGbuffer[26];
+   numericUpDownKONST28.Value = HGbuffer[27];
+   numericUpDownKONST29.Value = HGbuffer[28];
+   numericUpDownKONST30.Value = HGbuffer[29];
+   numericUpDownKONST31.Value = HGbuffer[30];
+   numericUpDownKONST32.Value = HGbuffer[31];
    // Maxima are assigned after the values. NumericUpDown raises Minimum to match if a Maximum is
    // set below it, and it pulls Value down to a lower Maximum.
-   ertek = (int)HGbuffer[32];
-   numericUpDownKONST01.Maximum = (decimal)ertek;
+   ertek = HGbuffer[32];
+   numericUpDownKONST01.Maximum = ertek;
    // Completes the label started with the minimum. For minimum 5 and maximum 60 it reads "( " +
    // ITS_K(5) + " , " + ITS_K(60) + " )".
    labelKONST_MA_MI01.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[33];
-   numericUpDownKONST02.Maximum = (decimal)ertek;
+   ertek = HGbuffer[33];
+   numericUpDownKONST02.Maximum = ertek;
    labelKONST_MA_MI02.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[34];
-   numericUpDownKONST03.Maximum = (decimal)ertek;
+   ertek = HGbuffer[34];
+   numericUpDownKONST03.Maximum = ertek;
    labelKONST_MA_MI03.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[35];
-   numericUpDownKONST04.Maximum = (decimal)ertek;
+   ertek = HGbuffer[35];
+   numericUpDownKONST04.Maximum = ertek;
    labelKONST_MA_MI04.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[36];
-   numericUpDownKONST05.Maximum = (decimal)ertek;
+   ertek = HGbuffer[36];
+   numericUpDownKONST05.Maximum = ertek;
    labelKONST_MA_MI05.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[37];
-   numericUpDownKONST06.Maximum = (decimal)ertek;
+   ertek = HGbuffer[37];
+   numericUpDownKONST06.Maximum = ertek;
    labelKONST_MA_MI06.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[38];
-   numericUpDownKONST07.Maximum = (decimal)ertek;
+   ertek = HGbuffer[38];
+   numericUpDownKONST07.Maximum = ertek;
    labelKONST_MA_MI07.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[39];
-   numericUpDownKONST08.Maximum = (decimal)ertek;
+   ertek = HGbuffer[39];
+   numericUpDownKONST08.Maximum = ertek;
    labelKONST_MA_MI08.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[40];
-   numericUpDownKONST09.Maximum = (decimal)ertek;
+   ertek = HGbuffer[40];
+   numericUpDownKONST09.Maximum = ertek;
    labelKONST_MA_MI09.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[41];
-   numericUpDownKONST10.Maximum = (decimal)ertek;
+   ertek = HGbuffer[41];
+   numericUpDownKONST10.Maximum = ertek;
    labelKONST_MA_MI10.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[42];
-   numericUpDownKONST11.Maximum = (decimal)ertek;
+   ertek = HGbuffer[42];
+   numericUpDownKONST11.Maximum = ertek;
    labelKONST_MA_MI11.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[43];
-   numericUpDownKONST12.Maximum = (decimal)ertek;
+   ertek = HGbuffer[43];
+   numericUpDownKONST12.Maximum = ertek;
    labelKONST_MA_MI12.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[44];
-   numericUpDownKONST13.Maximum = (decimal)ertek;
+   ertek = HGbuffer[44];
+   numericUpDownKONST13.Maximum = ertek;
    labelKONST_MA_MI13.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[45];
-   numericUpDownKONST14.Maximum = (decimal)ertek;
+   ertek = HGbuffer[45];
+   numericUpDownKONST14.Maximum = ertek;
    labelKONST_MA_MI14.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[46];
-   numericUpDownKONST15.Maximum = (decimal)ertek;
+   ertek = HGbuffer[46];
+   numericUpDownKONST15.Maximum = ertek;
    labelKONST_MA_MI15.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[47];
-   numericUpDownKONST16.Maximum = (decimal)ertek;
+   ertek = HGbuffer[47];
+   numericUpDownKONST16.Maximum = ertek;
    labelKONST_MA_MI16.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[48];
-   numericUpDownKONST17.Maximum = (decimal)ertek;
+   ertek = HGbuffer[48];
+   numericUpDownKONST17.Maximum = ertek;
    labelKONST_MA_MI17.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[49];
-   numericUpDownKONST18.Maximum = (decimal)ertek;
+   ertek = HGbuffer[49];
+   numericUpDownKONST18.Maximum = ertek;
    labelKONST_MA_MI18.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[50];
-   numericUpDownKONST19.Maximum = (decimal)ertek;
+   ertek = HGbuffer[50];
+   numericUpDownKONST19.Maximum = ertek;
    labelKONST_MA_MI19.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[51];
-   numericUpDownKONST20.Maximum = (decimal)ertek;
+   ertek = HGbuffer[51];
+   numericUpDownKONST20.Maximum = ertek;
    labelKONST_MA_MI20.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[52];
-   numericUpDownKONST21.Maximum = (decimal)ertek;
+   ertek = HGbuffer[52];
+   numericUpDownKONST21.Maximum = ertek;
    labelKONST_MA_MI21.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[53];
-   numericUpDownKONST22.Maximum = (decimal)ertek;
+   ertek = HGbuffer[53];
+   numericUpDownKONST22.Maximum = ertek;
    labelKONST_MA_MI22.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[54];
-   numericUpDownKONST23.Maximum = (decimal)ertek;
+   ertek = HGbuffer[54];
+   numericUpDownKONST23.Maximum = ertek;
    labelKONST_MA_MI23.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[55];
-   numericUpDownKONST24.Maximum = (decimal)ertek;
+   ertek = HGbuffer[55];
+   numericUpDownKONST24.Maximum = ertek;
    labelKONST_MA_MI24.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[56];
-   numericUpDownKONST25.Maximum = (decimal)ertek;
+   ertek = HGbuffer[56];
+   numericUpDownKONST25.Maximum = ertek;
    labelKONST_MA_MI25.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[57];
-   numericUpDownKONST26.Maximum = (decimal)ertek;
+   ertek = HGbuffer[57];
+   numericUpDownKONST26.Maximum = ertek;
    labelKONST_MA_MI26.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[58];
-   numericUpDownKONST27.Maximum = (decimal)ertek;
+   ertek = HGbuffer[58];
+   numericUpDownKONST27.Maximum = ertek;
    labelKONST_MA_MI27.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[59];
-   numericUpDownKONST28.Maximum = (decimal)ertek;
+   ertek = HGbuffer[59];
+   numericUpDownKONST28.Maximum = ertek;
    labelKONST_MA_MI28.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[60];
-   numericUpDownKONST29.Maximum = (decimal)ertek;
+   ertek = HGbuffer[60];
+   numericUpDownKONST29.Maximum = ertek;
    labelKONST_MA_MI29.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[61];
-   numericUpDownKONST30.Maximum = (decimal)ertek;
+   ertek = HGbuffer[61];
+   numericUpDownKONST30.Maximum = ertek;
    labelKONST_MA_MI30.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[62];
-   numericUpDownKONST31.Maximum = (decimal)ertek;
+   ertek = HGbuffer[62];
+   numericUpDownKONST31.Maximum = ertek;
    labelKONST_MA_MI31.Text += ITS_K(ertek) + " )";
-   ertek = (int)HGbuffer[63];
-   numericUpDownKONST32.Maximum = (decimal)ertek;
+   ertek = HGbuffer[63];
+   numericUpDownKONST32.Maximum = ertek;
    labelKONST_MA_MI32.Text += ITS_K(ertek) + " )";
    // Label texts are fetched by zero-based index, so constant 1 uses index 0 and constant 32 uses
    // index 31.
@@ -569,8 +537,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(244),
+    122,
+    244,
     (byte)num, 
     0, 
     117, 
@@ -596,8 +564,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(245),
+    122,
+    245,
     (byte)num, 
     0, 
     117, 
@@ -614,8 +582,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(246),
+    122,
+    246,
     (byte)num, 
     0, 
     117, 
@@ -632,8 +600,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(247),
+    122,
+    247,
     (byte)num, 
     0, 
     117, 
@@ -650,8 +618,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(248),
+    122,
+    248,
     (byte)num, 
     0, 
     117, 
@@ -668,8 +636,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(249),
+    122,
+    249,
     (byte)num, 
     0, 
     117, 
@@ -686,8 +654,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(250),
+    122,
+    250,
     (byte)num, 
     0, 
     117, 
@@ -704,8 +672,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(251),
+    122,
+    251,
     (byte)num, 
     0, 
     117, 
@@ -722,8 +690,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(252),
+    122,
+    252,
     (byte)num, 
     0, 
     117, 
@@ -740,8 +708,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(253),
+    122,
+    253,
     (byte)num, 
     0, 
     117, 
@@ -758,8 +726,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(254),
+    122,
+    254,
     (byte)num, 
     0, 
     117, 
@@ -780,8 +748,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(122),
-    Convert.ToByte(byte.MaxValue),
+    122,
+    byte.MaxValue,
     (byte)num, 
     0, 
     117, 
@@ -803,8 +771,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(0),
+    123,
+    0,
     (byte)num, 
     0, 
     117, 
@@ -821,8 +789,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(1),
+    123,
+    1,
     (byte)num, 
     0, 
     117, 
@@ -842,8 +810,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(2),
+    123,
+    2,
     (byte)num, 
     0, 
     117, 
@@ -860,8 +828,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(3),
+    123,
+    3,
     (byte)num, 
     0, 
     117, 
@@ -881,8 +849,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(4),
+    123,
+    4,
     (byte)num, 
     0, 
     117, 
@@ -899,8 +867,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(5),
+    123,
+    5,
     (byte)num, 
     0, 
     117, 
@@ -917,8 +885,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(6),
+    123,
+    6,
     (byte)num, 
     0, 
     117, 
@@ -935,8 +903,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(7),
+    123,
+    7,
     (byte)num, 
     0, 
     117, 
@@ -953,8 +921,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(8),
+    123,
+    8,
     (byte)num, 
     0, 
     117, 
@@ -971,8 +939,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(9),
+    123,
+    9,
     (byte)num, 
     0, 
     117, 
@@ -989,8 +957,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(10),
+    123,
+    10,
     (byte)num, 
     0, 
     117, 
@@ -1007,8 +975,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(11),
+    123,
+    11,
     (byte)num, 
     0, 
     117, 
@@ -1025,8 +993,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(12),
+    123,
+    12,
     (byte)num, 
     0, 
     117, 
@@ -1043,8 +1011,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(13),
+    123,
+    13,
     (byte)num, 
     0, 
     117, 
@@ -1061,8 +1029,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(14),
+    123,
+    14,
     (byte)num, 
     0, 
     117, 
@@ -1079,8 +1047,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(15),
+    123,
+    15,
     (byte)num, 
     0, 
     117, 
@@ -1097,8 +1065,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(16),
+    123,
+    16,
     (byte)num, 
     0, 
     117, 
@@ -1115,8 +1083,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(17),
+    123,
+    17,
     (byte)num, 
     0, 
     117, 
@@ -1133,8 +1101,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(18),
+    123,
+    18,
     (byte)num, 
     0, 
     117, 
@@ -1151,8 +1119,8 @@ namespace HouseGuard_VIEW
    ext_data2 = new byte[]
    {
     6, 
-    Convert.ToByte(123),
-    Convert.ToByte(19),
+    123,
+    19,
     (byte)num, 
     0, 
     117, 

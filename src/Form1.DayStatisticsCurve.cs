@@ -40,24 +40,24 @@ namespace HouseGuard_VIEW
                 if (VST_CR[STAT_C4] == 7) jednotka2 = " %";
             }
             // Reads one whole 14-byte day record.
-            HGbuffer = ReadM((int)sb, 14, 1);
+            HGbuffer = ReadM(sb, 14, 1);
 
-            vst_mon_day = (int)HGbuffer[0]; //aktualni datum
+            vst_mon_day = HGbuffer[0]; //aktualni datum
             if (vst_mon_day > 131 ) vst_mon_day = 0;
-            MAX1_HOD = (int)HGbuffer[1];
-            MAX1_MIN = (int)HGbuffer[2];
-            MAX1_T = (int)HGbuffer[3];
-            MIN1_HOD = (int)HGbuffer[4];
-            MIN1_MIN = (int)HGbuffer[5];
-            MIN1_T = (int)HGbuffer[6];
-            vst_mon_day2 = (int)HGbuffer[7]; //neplatny datum
+            MAX1_HOD = HGbuffer[1];
+            MAX1_MIN = HGbuffer[2];
+            MAX1_T = HGbuffer[3];
+            MIN1_HOD = HGbuffer[4];
+            MIN1_MIN = HGbuffer[5];
+            MIN1_T = HGbuffer[6];
+            vst_mon_day2 = HGbuffer[7]; //neplatny datum
             if (vst_mon_day2 > 131 ) vst_mon_day2 = 1;  
-            MAX2_HOD = (int)HGbuffer[8];
-            MAX2_MIN = (int)HGbuffer[9];
-            MAX2_T = (int)HGbuffer[10];
-            MIN2_HOD = (int)HGbuffer[11];
-            MIN2_MIN = (int)HGbuffer[12];
-            MIN2_T = (int)HGbuffer[13];            
+            MAX2_HOD = HGbuffer[8];
+            MAX2_MIN = HGbuffer[9];
+            MAX2_T = HGbuffer[10];
+            MIN2_HOD = HGbuffer[11];
+            MIN2_MIN = HGbuffer[12];
+            MIN2_T = HGbuffer[13];            
          
             if (MAX1_T > 127) MAX1_T = MAX1_T - 256;  
             if (MIN1_T > 127) MIN1_T = MIN1_T - 256; 
@@ -331,13 +331,13 @@ namespace HouseGuard_VIEW
             if (ST_cidla == 0)
             {
                 // Sensor numbers are shown 1-based, so ST_C1 = 0 appears as 1.
-                labelST_CIDLO1.Text = "Štatistiky z čidla: " + ITS((int)ST_C1 + 1) + "_" + nazvy[(int)nazvy_por[ST_C1]];
-                labelST_CIDLO2.Text= "Štatistiky z čidla: " + ITS((int)ST_C2 + 1) + "_" + nazvy[(int)nazvy_por[ST_C2]];
+                labelST_CIDLO1.Text = "Štatistiky z čidla: " + ITS(ST_C1 + 1) + "_" + nazvy[nazvy_por[ST_C1]];
+                labelST_CIDLO2.Text= "Štatistiky z čidla: " + ITS(ST_C2 + 1) + "_" + nazvy[nazvy_por[ST_C2]];
             }
             else
             {
-                labelST_CIDLO1.Text = "Štatistiky z čidla: " + ITS((int)ST_C3 + 1) + "_" + nazvy[(int)nazvy_por[ST_C3]];
-                labelST_CIDLO2.Text = "Štatistiky z čidla: " + ITS((int)ST_C4 + 1) + "_" + nazvy[(int)nazvy_por[ST_C4]];
+                labelST_CIDLO1.Text = "Štatistiky z čidla: " + ITS(ST_C3 + 1) + "_" + nazvy[nazvy_por[ST_C3]];
+                labelST_CIDLO2.Text = "Štatistiky z čidla: " + ITS(ST_C4 + 1) + "_" + nazvy[nazvy_por[ST_C4]];
             }
 
             // Repaints the new captions before the month reload starts.
@@ -368,7 +368,7 @@ namespace HouseGuard_VIEW
             // Layout of these 20 bytes: 0-4 are the minima of points 1-5, 5-9 their maxima and
             // 15-19 their enable flags. Only a flag of exactly 1 leaves the point editable. Bytes
             // 10-14 are not used here.
-            HGbuffer = ReadM((int)0x01C5, 20, 1);
+            HGbuffer = ReadM(0x01C5, 20, 1);
             //nastavenie bodu 1
             min = (sbyte)HGbuffer[0];
             // min came through an sbyte cast, so bytes 0x80-0xFF become negative limits, e.g. 0xF6
@@ -456,7 +456,7 @@ namespace HouseGuard_VIEW
             byte es = (byte)val1;
             // Bytes 1 and 2 are the high and low byte of the address this point is read from in
             // konf_ekv_bod (here 0x0076), byte 3 is the value and byte 6 the checksum.
-            ext_data2 = new byte[] { 0x06, System.Convert.ToByte(0x00), System.Convert.ToByte(0x76), es, 0x01, 0x75, n1 };
+            ext_data2 = new byte[] { 0x06, 0x00, 0x76, es, 0x01, 0x75, n1 };
             // CalcCRC is given length 6, and its result replaces the 0 placeholder in the last
             // byte.
             n1 = CalcCRC(ext_data2, 6);
@@ -474,7 +474,7 @@ namespace HouseGuard_VIEW
             byte n1 = 0x00;
             byte es = (byte)val2;
        
-            ext_data2 = new byte[] { 0x06, System.Convert.ToByte(0x00), System.Convert.ToByte(0xB6), es, 0x01, 0x75, n1 };
+            ext_data2 = new byte[] { 0x06, 0x00, 0xB6, es, 0x01, 0x75, n1 };
             n1 = CalcCRC(ext_data2, 6);
             ext_data2[6] = n1;
             ext_cmd2 = true;
@@ -488,7 +488,7 @@ namespace HouseGuard_VIEW
             byte n1 = 0x00;
             byte es = (byte)val3;
         
-            ext_data2 = new byte[] { 0x06, System.Convert.ToByte(0x00), System.Convert.ToByte(0xDE), es, 0x01, 0x75, n1 };
+            ext_data2 = new byte[] { 0x06, 0x00, 0xDE, es, 0x01, 0x75, n1 };
             n1 = CalcCRC(ext_data2, 6);
             ext_data2[6] = n1;
             ext_cmd2 = true;
@@ -502,7 +502,7 @@ namespace HouseGuard_VIEW
             byte n1 =  0x00;
     
             // Address 0x16D1 is split into 0x16 and 0xD1, matching the read in konf_ekv_bod.
-            ext_data2 = new byte[] { 0x06, System.Convert.ToByte(0x16), System.Convert.ToByte(0xD1), es, 0x01, 0x75, n1 };
+            ext_data2 = new byte[] { 0x06, 0x16, 0xD1, es, 0x01, 0x75, n1 };
             n1 = CalcCRC(ext_data2, 6);
             ext_data2[6] = n1;
             ext_cmd2 = true;
@@ -517,7 +517,7 @@ namespace HouseGuard_VIEW
             byte es = (byte)val5;
      
             // Address 0x1FFC is split into 0x1F and 0xFC, matching the read in konf_ekv_bod.
-            ext_data2 = new byte[] { 0x06, System.Convert.ToByte(0x1f), System.Convert.ToByte(0xfc), es, 0x01, 0x75, n1 };
+            ext_data2 = new byte[] { 0x06, 0x1f, 0xfc, es, 0x01, 0x75, n1 };
             n1 = CalcCRC(ext_data2, 6);
             ext_data2[6] = n1;
             ext_cmd2 = true;
@@ -538,7 +538,7 @@ namespace HouseGuard_VIEW
             Cursor.Current = Cursors.WaitCursor;
             // Each text occupies a 16-byte slot at 30900 + HOD*16. For example, HOD 3 starts at
             // 30948.
-            HGbuffer = ReadM((int)sb, 16, 1);
+            HGbuffer = ReadM(sb, 16, 1);
             // HGbuffer must hold at least 16 bytes.
             for(int i = 0; i < 16; i++)
             {
@@ -546,7 +546,7 @@ namespace HouseGuard_VIEW
             }
             // Two leading 0xFF bytes mark an unused slot, which is shown by its 1-based number
             // instead. For example, HOD 0 gives "Hodnota 1".
-            if (agregator[0] == 0xff && agregator[1] == 0xff) str_dh = "Hodnota " + ITS_K((int)HOD + 1);
+            if (agregator[0] == 0xff && agregator[1] == 0xff) str_dh = "Hodnota " + ITS_K(HOD + 1);
             else
             {
                 // All 16 bytes are decoded. Encoding.ASCII turns bytes above 0x7F into '?' and

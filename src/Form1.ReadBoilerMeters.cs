@@ -365,11 +365,11 @@ namespace HouseGuard_VIEW
 
             // 13. - 17.
             int i1;
-            i1 = (int)(HGbuffer[NB++] * 256 + HGbuffer[NB++]);
-            int i2 = (int)(HGbuffer[NB++] * 256 + HGbuffer[NB++]);
-            int i3 = (int)(HGbuffer[NB++] * 256 + HGbuffer[NB++]);
-            int i4 = (int)(HGbuffer[NB++] * 256 + HGbuffer[NB++]);
-            int i5 = (int)(HGbuffer[NB++] * 256 + HGbuffer[NB++]);
+            i1 = HGbuffer[NB++] * 256 + HGbuffer[NB++];
+            int i2 = HGbuffer[NB++] * 256 + HGbuffer[NB++];
+            int i3 = HGbuffer[NB++] * 256 + HGbuffer[NB++];
+            int i4 = HGbuffer[NB++] * 256 + HGbuffer[NB++];
+            int i5 = HGbuffer[NB++] * 256 + HGbuffer[NB++];
 
             // Flow arrives in tenths of l/min. Multiplying by 0.006 equals (i/10) * 60 / 1000,
             // which gives m3/hod. For example, 125 shows 12,5 l/min = 0,75 m3/hod.
@@ -500,7 +500,7 @@ namespace HouseGuard_VIEW
             i1 = (uint)(HGbuffer[NB++] << 24);
             i1 |= (uint)(HGbuffer[NB++] << 16);
             i1 |= (uint)(HGbuffer[NB++] << 8);
-            i1 |= (uint)HGbuffer[NB++];
+            i1 |= HGbuffer[NB++];
             i2 = (ushort)(HGbuffer[NB++] * 256 + HGbuffer[NB++]);
 
             s1 = this.Int32ToBINString(i1);

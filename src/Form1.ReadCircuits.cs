@@ -264,9 +264,9 @@ namespace HouseGuard_VIEW
                 labelSTA2_MAX_T.Text = "o " + ITS(MAX02_HOD) + ":" + ITS(MAX02_MIN) + " hod.";
                 labelSTA2_MIN_T.Text = "o " + ITS(MIN02_HOD) + ":" + ITS(MIN02_MIN) + " hod.";
                 // -----------------------------------------------------------
-                labelSTA1_CID.Text = ITS(STAT_C1 + 1) + ". " + nazvy[(int)nazvy_por[STAT_C1]];
+                labelSTA1_CID.Text = ITS(STAT_C1 + 1) + ". " + nazvy[nazvy_por[STAT_C1]];
                 // The displayed sensor number is one-based, so index STAT_C2 = 0 shows as "1.".
-                labelSTA2_CID.Text = ITS(STAT_C2 + 1) + ". " + nazvy[(int)nazvy_por[STAT_C2]];
+                labelSTA2_CID.Text = ITS(STAT_C2 + 1) + ". " + nazvy[nazvy_por[STAT_C2]];
                 // -----------------------------------------------------------   
             }
             else
@@ -300,8 +300,8 @@ namespace HouseGuard_VIEW
                 labelSTA2_MAX_T.Text = "o " + ITS(MAX04_HOD) + ":" + ITS(MAX04_MIN) + " hod.";
                 labelSTA2_MIN_T.Text = "o " + ITS(MIN04_HOD) + ":" + ITS(MIN04_MIN) + " hod.";
                 // -----------------------------------------------------------
-                labelSTA1_CID.Text = ITS(STAT_C3 + 1) + ". " + nazvy[(int)nazvy_por[STAT_C3]];
-                labelSTA2_CID.Text = ITS(STAT_C4 + 1) + ". " + nazvy[(int)nazvy_por[STAT_C4]];
+                labelSTA1_CID.Text = ITS(STAT_C3 + 1) + ". " + nazvy[nazvy_por[STAT_C3]];
+                labelSTA2_CID.Text = ITS(STAT_C4 + 1) + ". " + nazvy[nazvy_por[STAT_C4]];
                 // -----------------------------------------------------------                            
             }
         }
