@@ -718,12 +718,12 @@ namespace HouseGuard_VIEW
 
         private void stat_view_date()
         {
-            int rok_array = 0;
+            int minuly_rok = 0;
             // When the displayed month is later than the current month, it belongs to the previous
             // year, so one is subtracted from the year shown.
-            if (ZOB_MESIAC > MESIAC) { rok_array = 1; }//uz prve dni druheho mesiaca prepise dni 30 31 ,ak existuju v kalendari
+            if (ZOB_MESIAC > MESIAC) { minuly_rok = 1; }//uz prve dni druheho mesiaca prepise dni 30 31 ,ak existuju v kalendari
         
-            labelSTAT_DAY_YEAR.Text = "V roku : " + (ROK - rok_array);
+            labelSTAT_DAY_YEAR.Text = "V roku : " + (ROK - minuly_rok);
             labelDAY_STAT_NAPIS.Text = "Dňové maximá a minima z mesiaca " + MESIACE[ZOB_MESIAC];
 
             // ST_cidla chooses the sensor pair: ST_C1 and ST_C2 when it is 0, ST_C3 and ST_C4
@@ -773,8 +773,8 @@ namespace HouseGuard_VIEW
             // The leap test is year modulo 4 on the offset from 2000. For example, 2012 gives 0
             // and keeps day 29, while 2013 gives 1 and hides it. It uses the same year as the
             // label above, so both agree.
-            int SEST = (ROK - rok_array - 2000) % 4;
-            if (ZOB_MESIAC == 2 && SEST != 0)
+            int rok_mod4 = (ROK - minuly_rok - 2000) % 4;
+            if (ZOB_MESIAC == 2 && rok_mod4 != 0)
             {
                 labelDAY29_MAX1.Visible = false; labelDAY29_MAX2.Visible = false; labelDEN29.Visible = false;
                 labelDAY29_MIN1.Visible = false; labelDAY29_MIN2.Visible = false;
