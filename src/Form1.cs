@@ -714,58 +714,58 @@ namespace HouseGuard_VIEW
         {
             // This continues from NB where the preceding block ended. It consumes 4 + 16 + 2 bytes
             // before handing off to ReadPR_VY.
-            int Count = 0;
-            Count = HGbuffer[NB++];
+            int Hodnota = 0;
+            Hodnota = HGbuffer[NB++];
             // A byte of 3..100 is a percentage level: dividing by 10 and adding 2 maps it to 2..12
             // as an index into VY. Example: 45 gives 4 + 2 = 6, 100 gives 12. Values 0..2 pass
             // through unchanged as indexes.
-            if (Count > 2 && Count < 101)
+            if (Hodnota > 2 && Hodnota < 101)
             {
-                Count = Count / 10;
-                Count = Count + 2;
+                Hodnota = Hodnota / 10;
+                Hodnota = Hodnota + 2;
             }
             // Anything above 12 after scaling (only raw bytes above 100 can get here) is forced to
             // 2. Index 2 means the output is not shown and nothing is appended to RecordLineOUT,
             // so the record has no field for it.
-            if (Count > 12) Count = 2;
-            if (Count != 2)
+            if (Hodnota > 12) Hodnota = 2;
+            if (Hodnota != 2)
             {
-                labelV1.Text = "Výstup V1 : " + VY[Count];
-                RecordLineOUT += ("," + Count);
+                labelV1.Text = "Výstup V1 : " + VY[Hodnota];
+                RecordLineOUT += ("," + Hodnota);
             }
-            Count = HGbuffer[NB++];
-            if (Count > 2 && Count < 101)
+            Hodnota = HGbuffer[NB++];
+            if (Hodnota > 2 && Hodnota < 101)
             {
-                Count = Count / 10;
-                Count = Count + 2;
+                Hodnota = Hodnota / 10;
+                Hodnota = Hodnota + 2;
             }
-            if (Count > 12) Count = 2;
-            if (Count != 2)
+            if (Hodnota > 12) Hodnota = 2;
+            if (Hodnota != 2)
             {
-                labelV2.Text = "Výstup V2 : " + VY[Count];
-                RecordLineOUT += ("," + Count);
+                labelV2.Text = "Výstup V2 : " + VY[Hodnota];
+                RecordLineOUT += ("," + Hodnota);
             }
-            Count = HGbuffer[NB++];
-            if (Count > 2 && Count < 101)
+            Hodnota = HGbuffer[NB++];
+            if (Hodnota > 2 && Hodnota < 101)
             {
-                Count = Count / 10;
-                Count = Count + 2;
+                Hodnota = Hodnota / 10;
+                Hodnota = Hodnota + 2;
             }
-            if (Count > 12) Count = 2;
-            if (Count != 2)
+            if (Hodnota > 12) Hodnota = 2;
+            if (Hodnota != 2)
             {
-                labelV3.Text = "Výstup V3 : " + VY[Count];
-                RecordLineOUT += ("," + Count);
+                labelV3.Text = "Výstup V3 : " + VY[Hodnota];
+                RecordLineOUT += ("," + Hodnota);
             }
-            Count = HGbuffer[NB++];
+            Hodnota = HGbuffer[NB++];
             // V4 skips the percentage scaling of V1..V3. Its raw byte is used directly as the VY
             // index for any value up to 100, so VY must hold at least that many entries or a raw
             // value above 12 will index past it.
-            if (Count > 100) Count = 2;
-            if (Count != 2)
+            if (Hodnota > 100) Hodnota = 2;
+            if (Hodnota != 2)
             {
-                labelV4.Text = "Výstup V4 : " + VY[Count];
-                RecordLineOUT += ("," + Count);
+                labelV4.Text = "Výstup V4 : " + VY[Hodnota];
+                RecordLineOUT += ("," + Hodnota);
             }
             byte Count2 = 0;
             for (Count2 = 0; Count2 < 8; Count2++)
@@ -779,24 +779,24 @@ namespace HouseGuard_VIEW
             // ViewOUT runs after VS/VSP are filled and before the SPEC bytes are read, so it works
             // from this pass's values.
             ViewOUT();
-            Count = HGbuffer[NB++];
-            if (Count < 101)
+            Hodnota = HGbuffer[NB++];
+            if (Hodnota < 101)
             {
                 // A SPEC byte of 0..100 is shown as a percent and also as tenths of a volt.
                 // Example: 73 gives "73 % ( 7,3 V )". Values above 100 leave the label unchanged
                 // and record "n".
-                labelSPEC1.Text = "ŠPEC1 : " + Count + " % ( " + (Count / 10) + "," + (Count % 10) + " V )";
+                labelSPEC1.Text = "ŠPEC1 : " + Hodnota + " % ( " + (Hodnota / 10) + "," + (Hodnota % 10) + " V )";
                 labelSPEC1.ForeColor = Color.FromName("ControlText");
-                RecordLineOUT += (",") + Count;
+                RecordLineOUT += (",") + Hodnota;
 
             }
             else RecordLineOUT += (",n");
-            Count = HGbuffer[NB++];
-            if (Count < 101)
+            Hodnota = HGbuffer[NB++];
+            if (Hodnota < 101)
             {
-                labelSPEC2.Text = "ŠPEC2 : " + Count + " % ( " + (Count / 10) + "," + (Count % 10) + " V )";
+                labelSPEC2.Text = "ŠPEC2 : " + Hodnota + " % ( " + (Hodnota / 10) + "," + (Hodnota % 10) + " V )";
                 labelSPEC2.ForeColor = Color.FromName("ControlText");
-                RecordLineOUT += ("," + Count);
+                RecordLineOUT += ("," + Hodnota);
             }
             else RecordLineOUT += (",n");
             // ReadPR_VY must come last because it reads HGbuffer from the NB position left by the
